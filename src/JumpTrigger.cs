@@ -158,6 +158,12 @@ public class JumpTrigger : MonoBehaviour
 			}
 		}
 		
+		// Level end
+		if(a_object.gameObject.tag == "Finish")
+		{
+			GameObject.FindWithTag("Scripts").GetComponent<InGameGUI>().Finish();
+		}
+		
 		// More Levels
 		if(a_object.gameObject.tag == "MoreLevels")
 		{

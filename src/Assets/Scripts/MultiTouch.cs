@@ -19,3 +19,43 @@ public class EndTouchInfo
 		this.moved = moved;
 	}
 }
+
+public class MultiTouch : MonoBehaviour
+{
+	private Hashtable m_fingers = new Hashtable();
+	
+	void Update()
+	{
+		// Touches tell what they begin on
+		for(int i = 0; i < Input.touchCount; i++)
+		{
+			Touch touch = Input.GetTouch(i);
+			
+			if(touch.phase == TouchPhase.Began)
+			{
+				Finger finger = new Finger();
+				finger.touch = touch;
+				m_fingers[touch.fingerId] = finger;
+				
+				foreach(RaycastHit hit in Physics.RaycastAll(Camera.main.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y, 0.0f))))
+				{
+					finger.colliders.Add(hit.collider);
+					hit.collider.gameObject.SendMessage("FingerBegin", touch);
+				}
+			}
+			else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+			{
+				m_fingers.Remove(touch.fingerId);
+			}
+		}
+		
+		// Left click
+		if(Input.GetMouseButtonDown(0))
+		{
+			foreach(RaycastHit hit in Physics.RaycastAll(Camera.main.ScreenPointToRay(Input.mousePosition)))
+			{
+				hit.collider.gameObject.SendMessage("MouseDown");
+			}
+		}
+	}
+}
