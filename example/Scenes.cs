@@ -148,6 +148,7 @@ public static class Scenes
 		falling.AddComponent<RegisterObj>().m_registerWithRetryTrigger = true;
 		GameObject spawner = Make("Spawner", "Untagged", -70.0f, 10.0f, null);
 		spawner.AddComponent<ObjectCreator>();
+		spawner.AddComponent<ObjectDestructor>();
 		Spawner spawnerScript = spawner.AddComponent<Spawner>();
 		spawnerScript.m_spawnTime = 2.0f;
 		spawnerScript.m_objectToSpawn = falling;
