@@ -21,6 +21,7 @@ public static class Game
 		Screen.width = 1024;
 		Screen.fullScreen = false;
 		iPhoneSettings.internetReachability = iPhoneNetworkReachability.ReachableViaLocalAreaNetwork;
+		iPhoneSettings.generation = iPhoneGeneration.Unknown;
 		Restart(a_scene);
 	}
 	
