@@ -4,8 +4,6 @@ public class InAppPurchases : MonoBehaviour
 {
 	private string m_newInstallKey = "IAPInstalled";
 	
-	private bool m_billingSupported = false;
-	
 	// Clean install, restore what the store says was bought
 	void Start()
 	{
@@ -18,7 +16,7 @@ public class InAppPurchases : MonoBehaviour
 	
 	public void CheckInAppPurchasesEnabled()
 	{
-		m_billingSupported = Billing.IsBillingSupported();
+		Billing.IsBillingSupported();
 	}
 	
 	public void RestoreTransactions()
