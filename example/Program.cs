@@ -26,8 +26,7 @@ public static class Program
 		}
 		
 		PlayerPrefs.Open(prefs);
-		Engine.m_sceneBuilder = Scenes.Build;
-		Engine.Start(scene);
+		Start(scene);
 		
 		string line;
 		while(!Engine.m_quit && (line = Console.ReadLine()) != null)
@@ -39,6 +38,25 @@ public static class Program
 				Console.WriteLine("player " + player.transform.position);
 			}
 		}
+	}
+	
+	// A named hub or level starts behind the splash, as if reached from it
+	public static void Start(string a_scene)
+	{
+		Engine.m_sceneBuilder = Scenes.Build;
+		if(a_scene != "MainMenu" && !a_scene.StartsWith("Level"))
+		{
+			Engine.Start(a_scene);
+			return;
+		}
+		Engine.Start("Splash");
+		Engine.Frame();
+		if(a_scene.StartsWith("Level"))
+		{
+			GameObject.FindWithTag("ConstantObj").GetComponent<ConstantObj>().SetLevel(int.Parse(a_scene.Substring(5)));
+		}
+		Application.LoadLevel(a_scene);
+		Engine.Frame();
 	}
 	
 	// one line of input: a leading number repeats it, each a frame

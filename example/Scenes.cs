@@ -56,7 +56,7 @@ public static class Scenes
 		GameObject player = Player(-10.0f);
 		GameObject camera = player.GetComponent<Player>().m_camera;
 		Solid(Make("Floor", "Floor", 100.0f, 0.0f, null), 400.0f, 2.0f);
-		Retry(100.0f, 400.0f);
+		Retry(100.0f, 600.0f);
 		SpawnColumn(null, -10.0f, 2.0f);
 		
 		// Level items, blockers and area spawn points, laid out by MenuController
@@ -137,11 +137,13 @@ public static class Scenes
 		GameObject rotator = Make("ObjectRotator", "Untagged", -50.0f, 8.0f, null);
 		rotator.AddComponent<ObjectRotator>();
 		rotator.AddComponent<ObjectRoller>();
-		Make("Rotator", "Untagged", -55.0f, 8.0f, null).AddComponent<Rotator>();
+		GameObject linked = Make("Rotator", "Untagged", -55.0f, 8.0f, null);
+		linked.AddComponent<Rotator>();
+		linked.AddComponent<ObjectDestructor>();
 		
 		// Falling floor over the gap, spawned once activated, gone on a retry
 		GameObject destruction = Trigger(Make("DestructionTrigger", "Untagged", -110.0f, 2.0f, null), 2.0f, 4.0f);
-		destruction.AddComponent<DestructionTrigger>();
+		destruction.AddComponent<DestructionTrigger>().m_directLinkDestructionObjects = new GameObject[] { linked };
 		GameObject falling = Engine.Prefab(Solid(Make("FallingFloor", "Floor", 0.0f, 0.0f, null), 4.0f, 1.0f));
 		falling.AddComponent<Rigidbody>();
 		falling.AddComponent<ObjectDestructor>();

@@ -30,18 +30,7 @@ public static class Game
 	{
 		s_out = new StringWriter();
 		Console.SetOut(s_out);
-		Engine.m_sceneBuilder = Scenes.Build;
-		Engine.Start("Splash");
-		if(a_scene != "Splash")
-		{
-			Play("1");
-			if(a_scene.StartsWith("Level"))
-			{
-				Constants.SetLevel(int.Parse(a_scene.Substring(5)));
-			}
-			Application.LoadLevel(a_scene);
-			Play("1");
-		}
+		Program.Start(a_scene);
 	}
 	
 	public static void Play(string a_line)

@@ -62,6 +62,13 @@ public class MenuTests
 		Assert.NotNull(Game.Find<ObjectBouncer>());
 		Assert.Equal(40.0f, Game.Player.transform.position.x);
 		Assert.Equal(0, Game.Constants.GetGotoNextLevel());
+		
+		// a fall off the hub's left end comes back at the spawn point
+		Game.Land();
+		Game.MovePlayer(-110.0f, 2.0f);
+		Game.Play("60");
+		Assert.Equal(40.0f, Game.Player.transform.position.x);
+		Assert.True(Game.Player.transform.position.y > 0.0f);
 	}
 	
 	static LoadLevelItem Item(int a_level)

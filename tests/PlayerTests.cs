@@ -100,14 +100,14 @@ public class PlayerTests
 		Game.MovePlayer(-60.0f, 2.0f);
 		Game.Play("105");
 		Assert.Single(Game.FindAll<ObjectCreator>());
-		Assert.Equal(3, Game.FindAll<ObjectDestructor>().Count);
+		Assert.Equal(4, Game.FindAll<ObjectDestructor>().Count);
 		Game.MovePlayer(-50.0f, 2.0f);
 		Game.Play("5");
 		Game.MovePlayer(-60.0f, 2.0f);
 		Game.Play("5");
-		Assert.Equal(3, Game.FindAll<ObjectDestructor>().Count);
+		Assert.Equal(4, Game.FindAll<ObjectDestructor>().Count);
 		
-		// the destruction trigger kills the created crate, the spawner and its floor
+		// the destruction trigger kills the created crate, the spawner, its floor and the linked spinner
 		Game.MovePlayer(-110.0f, 2.0f);
 		Game.Play("2");
 		Assert.Empty(Game.FindAll<ObjectDestructor>());
