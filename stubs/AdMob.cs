@@ -42,6 +42,7 @@ public static class AdMobAndroid
 	{
 		Console.WriteLine("[ad] " + a_type + " banner at " + a_x + ", " + a_y);
 		s_banner = true;
+		s_hidden = false;
 	}
 	
 	public static void refreshAd()

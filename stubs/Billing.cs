@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public static class Billing
 {
 	// paid only by a test's own call
-	public static List<string> m_paidProducts = new List<string>();
+	internal static List<string> m_paidProducts = new List<string>();
 	
 	public static bool IsBillingSupported()
 	{

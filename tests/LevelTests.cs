@@ -36,7 +36,9 @@ public class LevelTests
 			constants.m_star1Time = times[stars][2];
 			Finish(stars % 2 == 0 ? 50 : 0);
 			float time = Game.Find<InGameGUI>().GetTime();
-			Game.Play("90");
+			float x = Game.Player.transform.position.x;
+			Game.Play("90 right");
+			Assert.Equal(x, Game.Player.transform.position.x);
 			Assert.False(GameObject.FindWithTag("BtnNextLevel").renderer.enabled);
 			Game.Play("15");
 			Assert.True(GameObject.FindWithTag("BtnNextLevel").GetComponent<UIButton>().controlIsEnabled);

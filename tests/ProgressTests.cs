@@ -109,10 +109,17 @@ public class ProgressTests
 		Assert.True(Engine.m_quit);
 		Assert.Equal(0, PlayerPrefs.GetInt("com.example.game.pack0"));
 		
+		// that start is a clean install: it restores what the store says was paid, and it stays
+		Billing.m_paidProducts.Add("com.example.game.pack1");
 		Game.Restart("MainMenu");
 		Game.Play("5");
 		Assert.False(Engine.m_quit);
 		Assert.Contains("[text] Unauthorised copy was detected resulting in a clean install.", Game.Output);
 		Assert.True(Game.Find<NotificationObj>().renderer.enabled);
+		Assert.True(Game.Constants.CheckIfItemIsPurchased(1));
+		Game.Restart("MainMenu");
+		Game.Play("5");
+		Assert.False(Engine.m_quit);
+		Assert.True(Game.Constants.CheckIfItemIsPurchased(1));
 	}
 }

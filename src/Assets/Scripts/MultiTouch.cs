@@ -22,8 +22,6 @@ public class EndTouchInfo
 
 public class MultiTouch : MonoBehaviour
 {
-	private Hashtable m_fingers = new Hashtable();
-	
 	void Update()
 	{
 		// Touches tell what they begin on
@@ -33,19 +31,10 @@ public class MultiTouch : MonoBehaviour
 			
 			if(touch.phase == TouchPhase.Began)
 			{
-				Finger finger = new Finger();
-				finger.touch = touch;
-				m_fingers[touch.fingerId] = finger;
-				
 				foreach(RaycastHit hit in Physics.RaycastAll(Camera.main.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y, 0.0f))))
 				{
-					finger.colliders.Add(hit.collider);
 					hit.collider.gameObject.SendMessage("FingerBegin", touch);
 				}
-			}
-			else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
-			{
-				m_fingers.Remove(touch.fingerId);
 			}
 		}
 		
