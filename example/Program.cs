@@ -50,13 +50,13 @@ public static class Program
 			return;
 		}
 		Engine.Start("Splash");
-		Engine.Frame();
+		Play("");
 		if(a_scene.StartsWith("Level"))
 		{
 			GameObject.FindWithTag("ConstantObj").GetComponent<ConstantObj>().SetLevel(int.Parse(a_scene.Substring(5)));
 		}
 		Application.LoadLevel(a_scene);
-		Engine.Frame();
+		Play("");
 	}
 	
 	// one line of input: a leading number repeats it, each a frame
