@@ -75,8 +75,9 @@ public class DeviceTests
 		// Android's back key: a level goes to the hub, the hub quits
 		Application.platform = RuntimePlatform.Android;
 		Game.Restart("Level1");
-		Game.Play("key:escape");
+		Game.Play("3 key:escape");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.False(Engine.m_quit);
 		Game.Play("1");
 		Game.Play("key:escape");
 		Assert.True(Engine.m_quit);

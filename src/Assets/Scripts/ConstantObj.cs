@@ -828,7 +828,10 @@ public class ConstantObj : MonoBehaviour
 				}
 			}
 			
-			m_escapeBtnPressed = false;
+			if(!Input.GetKey(KeyCode.Escape))
+			{
+				m_escapeBtnPressed = false;
+			}
 		}
 	}
 	
