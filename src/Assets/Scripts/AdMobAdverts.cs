@@ -64,6 +64,13 @@ public class AdMobAdverts : MonoBehaviour
 		}
 	}
 	
+	// Stop listening once this object is gone
+	void OnDestroy()
+	{
+		AdMobAndroidManager.receivedAdEvent -= receivedAdEvent;
+		AdMobAndroidManager.failedToReceiveAdEvent -= failedToReceiveAdEvent;
+	}
+	
 	// Update is called once per frame
 	void Update () 
 	{	
