@@ -89,7 +89,7 @@ public class Menu1 : MonoBehaviour
 	
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Update screen resolution
 			m_screenRatio.x = Screen.width/m_baseScreenResolution.x;

@@ -17,6 +17,7 @@ namespace UnityEngine
 		public static List<Touch> m_touches = new List<Touch>();
 		public static Vector3 mousePosition = Vector3.zero;
 		public static Vector3 acceleration = Vector3.zero;
+		internal static HashSet<string> s_keysBefore = new HashSet<string>();
 		
 		public static float GetAxis(string a_name)
 		{
@@ -30,9 +31,15 @@ namespace UnityEngine
 			return m_keys.Contains(a_key.ToString().ToLower());
 		}
 		
+		// held now and not in the frame before
 		public static bool GetKeyDown(string a_name)
 		{
-			return m_keys.Contains(a_name);
+			return m_keys.Contains(a_name) && !s_keysBefore.Contains(a_name);
+		}
+		
+		public static bool GetKeyDown(KeyCode a_key)
+		{
+			return GetKeyDown(a_key.ToString().ToLower());
 		}
 		
 		public static bool GetMouseButton(int a_button)
