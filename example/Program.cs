@@ -1,6 +1,7 @@
 // The host's part of what Unity does for the game: it starts the scenes,
 // sets each frame's input from a line of standard input and runs the loop.
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public static class Program
@@ -104,19 +105,19 @@ public static class Program
 			}
 			else if(parts[0] == "click")
 			{
-				Input.mousePosition = new Vector3(float.Parse(xy[0]), float.Parse(xy[1]), 0.0f);
+				Input.mousePosition = new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0.0f);
 				Input.m_mouseDown = true;
 			}
 			else if(parts[0] == "tap")
 			{
 				Touch touch = new Touch();
-				touch.position = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+				touch.position = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 				touch.phase = TouchPhase.Began;
 				Input.m_touches.Add(touch);
 			}
 			else if(parts[0] == "tilt")
 			{
-				Input.acceleration = new Vector3(0.0f, float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture), 0.0f);
+				Input.acceleration = new Vector3(0.0f, float.Parse(parts[1], CultureInfo.InvariantCulture), 0.0f);
 			}
 		}
 	}

@@ -454,6 +454,10 @@ public class ConstantObj : MonoBehaviour
 		{
 			m_isConnectedToInternet = true;	
 		}
+		else
+		{
+			m_isConnectedToInternet = false;
+		}
 			
 		if(m_showDebug)
 		{
@@ -746,7 +750,7 @@ public class ConstantObj : MonoBehaviour
 		
 		WWWForm form = new WWWForm();
 		form.AddField("name", a_name);
-		form.AddField("time", a_time.ToString());
+		form.AddField("time", a_time.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		form.AddField("level", a_level.ToString());
 		
 		WWW w = new WWW(URL, form);

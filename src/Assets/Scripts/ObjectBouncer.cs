@@ -20,7 +20,10 @@ public class ObjectBouncer : MonoBehaviour
             this.m_bounceDirection = "backwards";
         }
         this.m_player = GameObject.FindWithTag("PlayerScript");
-        this.m_effectSuperBounce = Instantiate(this.m_effectSuperBounce) as GameObject;
+        if (this.m_effectSuperBounce != null)
+        {
+            this.m_effectSuperBounce = Instantiate(this.m_effectSuperBounce) as GameObject;
+        }
     }
 
     public string GetBounceDirection()
