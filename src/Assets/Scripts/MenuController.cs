@@ -45,7 +45,7 @@ public class MenuController : MonoBehaviour
                 bool canPlaceBlocker = true;
                 if ((i % 21) == 0 && i > 1)
                 {
-                    position.x += 150f;
+                    position.x += m_areaSpacer;
                     canPlaceBlocker = false;
                 }
                 if (((i % 7) == 0) && (i > 1))
@@ -63,13 +63,13 @@ public class MenuController : MonoBehaviour
                     {
                         areaSpawnPoint = Instantiate(this.m_spawnPoint, position, this.m_spawnPoint.transform.rotation) as GameObject;
                     }
-                    position.x += 10f;
+                    position.x += m_levelSpacer;
                 }
                 else if (((i + 1) >= this.m_constantObj.GetComponent<ConstantObj>().m_numOfLevels) && this.m_constantObj.GetComponent<ConstantObj>().AtLastLevel())
                 {
                     if (this.m_constantObj.GetComponent<ConstantObj>().GetHasPurchasedArea(i + 1))
                     {
-                        areaSpawnPoint = Instantiate(this.m_spawnPoint, new Vector3(position.x + 10f, position.y, position.z), this.m_spawnPoint.transform.rotation) as GameObject;
+                        areaSpawnPoint = Instantiate(this.m_spawnPoint, new Vector3(position.x + m_levelSpacer, position.y, position.z), this.m_spawnPoint.transform.rotation) as GameObject;
                     }
                 }
                 if (areaSpawnPoint != null)
@@ -100,7 +100,7 @@ public class MenuController : MonoBehaviour
                     }
                     item.GetComponent<LoadLevelItem>().SetLevel(i + 1);
                     item.GetComponent<LoadLevelItem>().m_labelLevel.GetComponent<SpriteText>().Text = "Level " + (i + 1);
-                    position.x += 10f;
+                    position.x += m_levelSpacer;
                     if ((i % 2) == 0)
                     {
                         item.GetComponent<LoadLevelItem>().SetRaiseBy(5f);
