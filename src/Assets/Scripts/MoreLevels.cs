@@ -48,7 +48,7 @@ public class MoreLevels : MonoBehaviour
         }
         if (this.m_indicator != null)
         {
-            Hashtable args = iTween.Hash(new object[] { "scale", this.m_maxScale, "time", this.m_speedVal, "easetype", iTween.EaseType.easeOutCirc, "looptype", iTween.LoopType.pingPong, "ignoretimescale", true });
+            Hashtable args = iTween.Hash("scale", this.m_maxScale, "time", this.m_speedVal, "easetype", iTween.EaseType.easeOutCirc, "looptype", iTween.LoopType.pingPong, "ignoretimescale", true);
             iTween.Stop(this.m_indicator);
             this.m_indicator.transform.localScale = this.m_minScale;
             iTween.ScaleTo(this.m_indicator, args);

@@ -34,7 +34,7 @@ public class NewRecord : MonoBehaviour
                 {
                     this.m_pfxOnShow.GetComponent<ParticleSystem>().Play();
                 }
-                Hashtable args = iTween.Hash(new object[] { "scale", new Vector3(1.15f, 1.15f, 1f), "time", 0.3f, "easetype", iTween.EaseType.easeOutCirc, "looptype", iTween.LoopType.pingPong, "ignoretimescale", true });
+                Hashtable args = iTween.Hash("scale", new Vector3(1.15f, 1.15f, 1f), "time", 0.3f, "easetype", iTween.EaseType.easeOutCirc, "looptype", iTween.LoopType.pingPong, "ignoretimescale", true);
                 iTween.Stop(base.gameObject);
                 base.transform.localScale = Vector3.one;
                 iTween.ScaleTo(base.gameObject, args);
