@@ -84,56 +84,53 @@ public class Player : MonoBehaviour
 					{
 						GameObject.FindWithTag("Scripts").GetComponent<InGameGUI>().m_tutorialStatus = 1;
 					}
-					do
+					if( iPhoneSettings.screenOrientation == iPhoneScreenOrientation.LandscapeLeft )
 					{
-						if( iPhoneSettings.screenOrientation == iPhoneScreenOrientation.LandscapeLeft )
+						if ( m_accelerometerPosY > 0f )
 						{
-							if ( m_accelerometerPosY > 0f )
-							{
-								hozAccelerationValue = -hozAccelerationValue;
-							}
-							
-							if ( rigidbody.velocity.x > 0f && m_accelerometerPosY > 0f )
+							hozAccelerationValue = -hozAccelerationValue;
+						}
+						
+						if ( rigidbody.velocity.x > 0f && m_accelerometerPosY > 0f )
+						{
+							rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
+						}
+						else if ( rigidbody.velocity.x < 0f && m_accelerometerPosY < 0f )
+						{
+							rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
+						}
+						else if ( rigidbody.velocity.x > -m_speedHozMax )
+						{
+							if ( rigidbody.velocity.x < m_speedHozMax )
 							{
 								rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
-							}
-							else if ( rigidbody.velocity.x < 0f && m_accelerometerPosY < 0f )
-							{
-								rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
-							}
-							else if ( rigidbody.velocity.x > -m_speedHozMax )
-							{
-								if ( rigidbody.velocity.x < m_speedHozMax )
-								{
-									rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
-								}
 							}
 						}
-						else
+					}
+					else
+					{
+						if ( m_accelerometerPosY < 0f )
 						{
-							if ( m_accelerometerPosY < 0f )
-							{
-								hozAccelerationValue = -hozAccelerationValue;
-							}
-							
-							if ( rigidbody.velocity.x > 0f && m_accelerometerPosY < 0f )
+							hozAccelerationValue = -hozAccelerationValue;
+						}
+						
+						if ( rigidbody.velocity.x > 0f && m_accelerometerPosY < 0f )
+						{
+							rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
+						}
+						else if ( rigidbody.velocity.x < 0f && m_accelerometerPosY > 0f )
+						{
+							rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
+						}
+						else if ( rigidbody.velocity.x > -m_speedHozMax )
+						{
+							if ( rigidbody.velocity.x < m_speedHozMax )
 							{
 								rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
 							}
-							else if ( rigidbody.velocity.x < 0f && m_accelerometerPosY > 0f )
-							{
-								rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
-							}
-							else if ( rigidbody.velocity.x > -m_speedHozMax )
-							{
-								if ( rigidbody.velocity.x < m_speedHozMax )
-								{
-									rigidbody.AddForce( new Vector3( hozAccelerationValue, 0f, 0f ) );
-								}
-							}
+						}
 
-						}
-					} while( false );
+					}
 				}
 				else if ( rigidbody.velocity.x != 0f )
 				{
