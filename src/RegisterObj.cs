@@ -12,7 +12,7 @@ public class RegisterObj : MonoBehaviour
 			GameObject retryObj = GameObject.FindWithTag("Retry");
 			if ( retryObj )
 			{
-				retryObj.GetComponent<RetryTrigger>().RegisterObjToDestryOnReset( gameObject );
+				retryObj.GetComponent<RetryTrigger>().RegisterObjToDestroyOnReset( gameObject );
 			}
 		}
 	}

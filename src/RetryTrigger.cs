@@ -7,7 +7,7 @@ public class RetryTrigger : MonoBehaviour
 
 	private ArrayList		m_objsToDestroy = new ArrayList();
 
-	public void RegisterObjToDestryOnReset( GameObject a_obj )
+	public void RegisterObjToDestroyOnReset( GameObject a_obj )
 	{
 		m_objsToDestroy.Add( a_obj );
 	}

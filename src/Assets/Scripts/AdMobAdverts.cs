@@ -4,7 +4,7 @@ public class AdMobAdverts : MonoBehaviour
 {
 	public bool m_hideBanner = false;
 	
-	private const string adMobPubliserId = "YOUR_ADMOB_PUBLISHER_ID";
+	private const string adMobPublisherId = "YOUR_ADMOB_PUBLISHER_ID";
 	
 	private float m_refreshBannerTimer = 0.0f;
 	
@@ -37,7 +37,7 @@ public class AdMobAdverts : MonoBehaviour
 		
 		
 		// initialize AdMob with your Android publisher id
-		AdMobAndroid.init( adMobPubliserId );
+		AdMobAndroid.init( adMobPublisherId );
 				
 		float a_density = AdMobAndroid.getScreenDensity();
 					
