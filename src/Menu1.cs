@@ -202,39 +202,39 @@ public class Menu1 : MonoBehaviour
 		// Best times
 		float xFix = 275.0f;
 		string btl1 = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel1);
-		float yFix = xFix + (btl1.Length*2.0f);
-		yFix = CorrectSizeBasedOnRatioX(yFix);
+		float labelWidth = xFix + (btl1.Length*2.0f);
+		labelWidth = CorrectSizeBasedOnRatioX(labelWidth);
 		float descYFix = CorrectSizeBasedOnRatioY(50.0f);
 		if(m_bestTimeLevel1 > 0.0f)
 		{
-			GUI.Label(new Rect(bestTimePos.x,bestTimePos.y+description.y-postDescriptionYFix,yFix,descYFix), btl1);
+			GUI.Label(new Rect(bestTimePos.x,bestTimePos.y+description.y-postDescriptionYFix,labelWidth,descYFix), btl1);
 		}
 		
 		// Best time 2
-		string btl = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel2);
-		yFix = xFix + (btl.Length*2.0f);
-		yFix = CorrectSizeBasedOnRatioX(yFix);
+		string btl2 = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel2);
+		labelWidth = xFix + (btl2.Length*2.0f);
+		labelWidth = CorrectSizeBasedOnRatioX(labelWidth);
 		if(m_bestTimeLevel2 > 0.0f)
 		{
-			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*2-postDescriptionYFix,yFix,descYFix), btl);
+			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*2-postDescriptionYFix,labelWidth,descYFix), btl2);
 		}
 		
 		// Best time 3
-		string bt = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel3);
-		yFix = xFix + (bt.Length*2.0f);
-		yFix = CorrectSizeBasedOnRatioX(yFix);
+		string btl3 = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel3);
+		labelWidth = xFix + (btl3.Length*2.0f);
+		labelWidth = CorrectSizeBasedOnRatioX(labelWidth);
 		if(m_bestTimeLevel3 > 0.0f)
 		{
-			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*3-postDescriptionYFix,yFix,descYFix), bt);
+			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*3-postDescriptionYFix,labelWidth,descYFix), btl3);
 		}
 		
 		// Best time 4
-		string bt4 = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel4);
-		yFix = xFix + (bt4.Length*2.0f);
-		yFix = CorrectSizeBasedOnRatioX(yFix);
+		string btl4 = "Best Time: " + string.Format("{00:00.00}",m_bestTimeLevel4);
+		labelWidth = xFix + (btl4.Length*2.0f);
+		labelWidth = CorrectSizeBasedOnRatioX(labelWidth);
 		if(m_bestTimeLevel4 > 0.0f)
 		{
-			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*4-postDescriptionYFix,yFix,descYFix), bt4);
+			GUI.Label(new Rect(bestTimePos.x,(bestTimePos.y+description.y)*4-postDescriptionYFix,labelWidth,descYFix), btl4);
 		}
 		
 		// Advert skin settings
