@@ -712,16 +712,12 @@ public class ConstantObj : MonoBehaviour
 	
 	public bool IsRecordSet(int a_level)
 	{
-		bool recordSet = PlayerPrefs.HasKey("Level" + a_level);	
-		
-		return recordSet;
+		return PlayerPrefs.HasKey("Level" + a_level);
 	}
 	
 	public bool IsRecordSet()
 	{
-		bool recordSet = PlayerPrefs.HasKey("Level" + m_levelNum);	
-		
-		return recordSet;
+		return PlayerPrefs.HasKey("Level" + m_levelNum);
 	}
 	
 	public float GetBestScore(int a_level)
